@@ -1,0 +1,13 @@
+namespace BioShooter
+{
+    /// <summary>
+    /// TransitionOn is value zero, so it is the default when unset.
+    /// </summary>
+    public enum ScreenState
+    {
+        TransitionOn,
+        Active,
+        TransitionOff,
+        Hidden
+    }
+}
