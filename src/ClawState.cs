@@ -9,6 +9,7 @@ namespace BioShooter
         Shut,
         Open,
         Grab,
-        Charge
+        Charge,
+        Deploy
     }
 }
