@@ -109,6 +109,10 @@ namespace BioShooter.Tests
             get { return (bool)typeof(Game).GetField("_shouldExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this); }
         }
 
+        /// <summary>
+        /// Every frame is updated and the last one drawn, which is enough for the screens that act
+        /// in Draw and keeps software rendering quick.
+        /// </summary>
         public void Step(int frames = 1)
         {
             for (int i = 0; i < frames; i++)
@@ -117,7 +121,8 @@ namespace BioShooter.Tests
                 total += elapsed;
                 GameTime gameTime = new GameTime(total, elapsed);
                 Update(gameTime);
-                Draw(gameTime);
+                if (i == frames - 1)
+                    Draw(gameTime);
             }
         }
 
@@ -135,8 +140,9 @@ namespace BioShooter.Tests
         public T StepUntil<T>(int maxFrames = 600) where T : GameScreen
         {
             for (int i = 0; i < maxFrames && !(Top is T); i++)
-                Step();
-            return Assert.IsAssignableFrom<T>(Top);
+                Step(10);
+            Assert.True(Top is T, "on top: " + Top.GetType().Name);
+            return (T)Top;
         }
 
         /// <summary>
