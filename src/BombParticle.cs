@@ -5,7 +5,8 @@ using Microsoft.Xna.Framework;
 namespace BioShooter
 {
     /// <summary>
-    /// The bomb blast: a wide, fast burst of blobs in one fixed colour.
+    /// The bomb blast: a wide, fast burst of blobs in one fixed colour, pushed straight out from
+    /// the centre.
     /// </summary>
     public class BombParticle : VectorParticleSystem
     {
@@ -46,6 +47,7 @@ namespace BioShooter
             float angle = RandomBetween(0.0f, MathHelper.TwoPi);
             Vector2 dir = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
             where += dir * RandomBetween(0, 10);
+            // The push goes in the acceleration list, so particles start at rest and speed up.
             accelerationList.Add(dir * RandomBetween(minAcceleration, maxAcceleration));
 
             p.Initialize(where, velocityList, accelerationList, lifetime, scale, rotationSpeed,
