@@ -13,7 +13,7 @@ namespace BioShooter
         List<GameScreen> screens = new List<GameScreen>();
         List<GameScreen> screensToUpdate = new List<GameScreen>();
 
-        public InputState input = new InputState();
+        InputState input = new InputState();
 
         SpriteBatch spriteBatch;
         SpriteFont font;
