@@ -120,9 +120,8 @@ namespace BioShooter
                 if(BoundingCircle.Intersects(part.BoundingCircle))//check collision with other parts
                 {
                     Vector2 newVelocity = this.BoundingCircle.Center - part.BoundingCircle.Center;
-                    // Normalizing a zero vector gives NaN, so this guard skips it; it also skips
-                    // vectors with only one zero axis, which then keep their raw length.
-                    if (newVelocity.X != 0 && newVelocity.Y != 0)
+                    // Normalizing a zero vector gives NaN, so this guard skips it.
+                    if (newVelocity.X != 0 || newVelocity.Y != 0)
                         newVelocity.Normalize();
                     newVelocity *= 0.8f;
                     this.velocity += newVelocity;
@@ -191,8 +190,8 @@ namespace BioShooter
 
         private Vector2 Normalize(Vector2 vec)
         {
-            // Same zero guard as above: a vector with either axis zero comes back unnormalized.
-            if (vec.X != 0 && vec.Y != 0)
+            // Same zero guard as above: only a zero vector comes back unnormalized.
+            if (vec.X != 0 || vec.Y != 0)
             {
                 vec.Normalize();
             }
@@ -205,7 +204,7 @@ namespace BioShooter
 
             // If the part sits exactly on the player, this normalizes a zero vector.
             PositionToUse.Normalize();
-            if (this.velocity.X != 0 && this.velocity.Y != 0)//prevents all zeroes matrix
+            if (this.velocity.X != 0 || this.velocity.Y != 0)//prevents all zeroes matrix
                 this.velocity.Normalize();
             // A 5% blend per frame gives a slow curving turn, so darts can be dodged, at 300
             // units/s.

@@ -151,13 +151,13 @@ namespace BioShooter
 
         /// <summary>
         /// With the Scan stat, a held target is absorbed for its buff; without it, the target is
-        /// simply discarded.
+        /// simply discarded. A target already being absorbed is left to finish.
         /// </summary>
         public void UseClawScan()
         {
             if (state == ClawState.Retract)
             {
-                if (cell != null || enemy != null)
+                if (!isAbsorbing && (cell != null || enemy != null))
                 {
                     if (level.game.thisSaveGameData.stats.Scan)
                     {
@@ -331,16 +331,17 @@ namespace BioShooter
                 case ClawState.Shut: //Come back in
                     PositionOffset -= Direction * level.game.thisSaveGameData.stats.ClawSpeed * elapsed;
                     // 75 matches the initial resting offset, so the claw counts as retracted once
-                    // it is back at that distance. PositionOffset is not snapped back, so it can
-                    // end slightly inside 75.
-                    if (DrawPrimitives.getDistance(level.player.Position + PositionOffset, level.player.Position) <= 75)
+                    // it is back at that distance, or once coming back no longer brings it nearer
+                    // (a path that only grazes the 75 circle). PositionOffset is not snapped
+                    // back, so it can end slightly inside 75.
+                    if (DrawPrimitives.getDistance(level.player.Position + PositionOffset, level.player.Position) <= 75 || Vector2.Dot(PositionOffset, Direction) <= 0)
                     {
                         state = ClawState.Retract;
                     }
                     break;
                 case ClawState.Grab: //Come back in
                     PositionOffset -= Direction * level.game.thisSaveGameData.stats.ClawSpeed * elapsed;
-                    if (DrawPrimitives.getDistance(level.player.Position + PositionOffset, level.player.Position) <= 75)
+                    if (DrawPrimitives.getDistance(level.player.Position + PositionOffset, level.player.Position) <= 75 || Vector2.Dot(PositionOffset, Direction) <= 0)
                     {
                         state = ClawState.Retract;
                     }

@@ -47,7 +47,7 @@ namespace BioShooter
                                                 new BackgroundScreen(game),
                                                 new MainMenuScreen(game));
                 game.EndGame();
-                ExitScreen();
+                base.ExitScreen();
             }         
         }
 

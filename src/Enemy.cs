@@ -473,9 +473,8 @@ namespace BioShooter
                 if (BoundingCircle.Intersects(level.enemies[i].BoundingCircle))
                 {
                     Vector2 dir = BoundingCircle.Center - level.enemies[i].BoundingCircle.Center;
-                    // Normalizes only when both axes are non-zero, so a purely horizontal or
-                    // vertical offset keeps its full length instead of becoming unit length.
-                    if (dir.X != 0 && dir.Y != 0) dir.Normalize();
+                    // A zero offset is not normalized; any other becomes unit length.
+                    if (dir.X != 0 || dir.Y != 0) dir.Normalize();
                     dir *= 0.8f;
                     Velocity += dir;
                     
@@ -489,7 +488,7 @@ namespace BioShooter
                 if (BoundingCircle.Intersects(level.cells[i].BoundingCircle))
                 {
                     Vector2 dir = BoundingCircle.Center - level.cells[i].BoundingCircle.Center;
-                    if (dir.X != 0 && dir.Y != 0) dir.Normalize();
+                    if (dir.X != 0 || dir.Y != 0) dir.Normalize();
                     dir*=0.8f;
                     Velocity += dir;
                     
@@ -504,7 +503,7 @@ namespace BioShooter
                 if (BoundingCircle.Intersects(level.player.BoundingCircle))
                 {
                     Vector2 dir = BoundingCircle.Center - level.player.BoundingCircle.Center;
-                    if (dir.X != 0 && dir.Y != 0) dir.Normalize();
+                    if (dir.X != 0 || dir.Y != 0) dir.Normalize();
                     dir *= 10f;
                     Velocity += dir;
                     

@@ -306,21 +306,18 @@ namespace BioShooter
                 //check enemies...
                 for (int k = enemies.Count - 1; k >= 0; k--)
                 {
-                    // The bullet is removed for every overlapping enemy, but the loop keeps going,
-                    // so one bullet can hit several enemies in the same frame and then be checked
-                    // against the boss as well. List.Remove does nothing once the bullet is
-                    // already gone.
+                    // The first overlapping enemy takes the bullet, and it is gone.
                     if (enemies[k].BoundingCircle.Intersects(bul.BoundingCircle))
                     {
                         enemies[k].Hit(bul.type, bul.damage, false);
                         playerBullets.Remove(bul);
+                        break;
                     }
                 }
                 //check boss
-                if (boss != null)
+                if (boss != null && playerBullets.Contains(bul))
                 {
-                    // The boss test runs even when the bullet was already removed above, so a
-                    // bullet that hit an enemy can still count against the boss in the same frame.
+                    // A bullet already spent on an enemy does not reach the boss.
                     if (boss.CheckBullet(bul))
                     {
                         playerBullets.Remove(bul);

@@ -97,7 +97,7 @@ namespace BioShooter
                 // Icon position counts letters along the first line only; it ignores wrapped
                 // lines.
                 texturePos = new Vector2(displayRect.X + index * letterWidth, displayRect.Y);
-                text.Replace(segment, "[");
+                text = text.Replace(segment, "[");
                 return true;
             }
             return false;

@@ -777,8 +777,8 @@ namespace BioShooter
             list.Add(new WaveData(EnemyType.Kamakazi, EnemyWaveType.Random, EnemyWaveWeaknessType.RedYellow, 4, getEnemyHP(20)));
             list.Add(new WaveData(EnemyType.Shooter, EnemyWaveType.X, EnemyWaveWeaknessType.BlueYellow, 16, getEnemyHP(20)));
             list.Add(new WaveData(EnemyType.Shooter, EnemyWaveType.None, EnemyWaveWeaknessType.Green, 12, getEnemyHP(20)));
-            // This closing Boss asks for level 18 health, 160, instead of stage 20's 200.
-            list.Add(new WaveData(EnemyType.Seeker, EnemyWaveType.Boss, EnemyWaveWeaknessType.Random, 18, getEnemyHP(18)));
+            // The closing Boss num matches the stage number, 20.
+            list.Add(new WaveData(EnemyType.Seeker, EnemyWaveType.Boss, EnemyWaveWeaknessType.Random, 20, getEnemyHP(20)));
             return list;
         }
 

@@ -73,7 +73,8 @@ namespace BioShooter
 
         /// <summary>
         /// The lists are stored as given, not copied. Velocity is zeroed so that the first update
-        /// rebuilds it from VelocityList. The start rotation is random in [0, 2π).
+        /// rebuilds it from VelocityList. The start rotation is random in [0, 2π). The curved types
+        /// take their "sin", "cos" and "random" curves from curveDictionary.
         /// </summary>
         public void Initialize(Vector2 position, List<Vector2> velocityList, List<Vector2> accelerationList, float lifetime, float scale, float rotationSpeed, ParticleType thisType, Dictionary<string,Curve> curveDictionary, Color c, Texture2D texture)
         {
@@ -89,6 +90,9 @@ namespace BioShooter
             this.Rotation = GameParticleSystem.RandomBetween(0.0f, MathHelper.TwoPi);
             this.c = c;
             this.texture = texture;
+            curveDictionary.TryGetValue("sin", out sin);
+            curveDictionary.TryGetValue("cos", out cos);
+            curveDictionary.TryGetValue("random", out random);
         }
 
         public void Update(float dt)

@@ -18,7 +18,8 @@ namespace BioShooter
         protected Texture2D texture;
 
         /// <summary>
-        /// Passed to every VectorParticle.Initialize; no system fills it.
+        /// Passed to every VectorParticle.Initialize: the "sin", "cos" and "random" curves of the
+        /// curved particle types, filled by the constructor.
         /// </summary>
         protected Dictionary<string, Curve> curveDictionary = new Dictionary<string, Curve>();
 
@@ -73,6 +74,11 @@ namespace BioShooter
 
             InitializeConstants();
 
+            // Sine and cosine repeat every 2π; the random curve wanders within ±2 each second.
+            curveDictionary["sin"] = BuildCurve(MathHelper.PiOver2, 0, 1, 0, -1, 0);
+            curveDictionary["cos"] = BuildCurve(MathHelper.PiOver2, 1, 0, -1, 0, 1);
+            curveDictionary["random"] = BuildCurve(0.25f, 0, RandomBetween(-2, 2), RandomBetween(-2, 2), RandomBetween(-2, 2), 0);
+
             particles = new VectorParticle[howManyEffects * maxNumParticles];
             freeParticles = new Queue<VectorParticle>(particles.Length);
 
@@ -81,6 +87,20 @@ namespace BioShooter
                 particles[i] = new VectorParticle();
                 freeParticles.Enqueue(particles[i]);
             }
+        }
+
+        /// <summary>
+        /// A smooth curve through the values given, step apart, repeating before and after them.
+        /// </summary>
+        private static Curve BuildCurve(float step, params float[] values)
+        {
+            Curve curve = new Curve();
+            for (int i = 0; i < values.Length; i++)
+                curve.Keys.Add(new CurveKey(i * step, values[i]));
+            curve.PreLoop = CurveLoopType.Cycle;
+            curve.PostLoop = CurveLoopType.Cycle;
+            curve.ComputeTangents(CurveTangent.Smooth);
+            return curve;
         }
 
         /// <summary>

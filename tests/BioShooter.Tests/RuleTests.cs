@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
@@ -64,29 +66,58 @@ namespace BioShooter.Tests
 
                 claw.UseClawScan();
                 Assert.Equal(game.thisSaveGameData.stats.TotalHP, game.thisSaveGameData.stats.HP);
+                // Scanning again while it is absorbed gives nothing more.
+                game.thisSaveGameData.stats.HP = 10;
+                claw.UseClawScan();
+                Assert.Equal(10, game.thisSaveGameData.stats.HP);
                 for (int i = 0; i < 70; i++)
                     level.Update(Frame);
                 Assert.Null(claw.cell);
             });
         }
 
-        [Fact]
-        public void ClawThatCatchesNothingComesBackEmpty()
+        [Theory]
+        [InlineData(1, 0)]
+        [InlineData(0, -1)]
+        public void ClawThatCatchesNothingComesBackEmpty(int x, int y)
         {
             GameThread.Run(game =>
             {
                 Level level = StartLevel(game);
                 Claw claw = level.player.claw;
 
-                claw.UseClaw(new Vector2(1, 0));
+                claw.UseClaw(new Vector2(x, y));
                 for (int i = 0; i < 120 && claw.state == ClawState.Open; i++)
                     level.Update(Frame);
                 Assert.Equal(ClawState.Shut, claw.state);
+                // It comes back at a slower frame rate than it went out, so not along the same steps.
+                GameTime slowFrame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 50.0));
                 for (int i = 0; i < 120 && claw.state == ClawState.Shut; i++)
-                    level.Update(Frame);
+                    level.Update(slowFrame);
                 Assert.Equal(ClawState.Retract, claw.state);
                 Assert.Null(claw.cell);
                 Assert.Null(claw.enemy);
+            });
+        }
+
+        [Fact]
+        public void CurvedParticlesFollowTheSystemsCurves()
+        {
+            GameThread.Run(game =>
+            {
+                Level level = StartLevel(game);
+                AbsorbParticle system = new AbsorbParticle(level, 1, Color.White);
+                var curves = (Dictionary<string, Curve>)typeof(VectorParticleSystem)
+                    .GetField("curveDictionary", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+                foreach (VectorParticle.ParticleType type in new[] { VectorParticle.ParticleType.CurveSine, VectorParticle.ParticleType.CurveCos, VectorParticle.ParticleType.Random })
+                {
+                    VectorParticle p = new VectorParticle();
+                    p.Initialize(new Vector2(100, 300), new List<Vector2> { new Vector2(60, 0) }, new List<Vector2>(), 1, 1, 0, type, curves, Color.White, game.WhitePixel);
+                    for (int i = 0; i < 20; i++)
+                        p.Update(1 / 60f);
+                    Assert.True(p.Position.X > 100);
+                    Assert.NotEqual(300f, p.Position.Y);
+                }
             });
         }
 
