@@ -304,6 +304,7 @@ namespace BioShooter
 
                 //Collision 
                 //check enemies...
+                bool spent = false;
                 for (int k = enemies.Count - 1; k >= 0; k--)
                 {
                     // The first overlapping enemy takes the bullet, and it is gone.
@@ -311,11 +312,12 @@ namespace BioShooter
                     {
                         enemies[k].Hit(bul.type, bul.damage, false);
                         playerBullets.Remove(bul);
+                        spent = true;
                         break;
                     }
                 }
                 //check boss
-                if (boss != null && playerBullets.Contains(bul))
+                if (boss != null && !spent)
                 {
                     // A bullet already spent on an enemy does not reach the boss.
                     if (boss.CheckBullet(bul))
