@@ -58,8 +58,8 @@ namespace BioShooter
         /// </summary>
         protected override void InitializeParticle(VectorParticle p, Vector2 where)
         {
-            List<Vector2> statePositionInformation = new List<Vector2>();
-            List<Vector2> curvePositionInformation = new List<Vector2>();
+            List<Vector2> velocityList = new List<Vector2>();
+            List<Vector2> accelerationList = new List<Vector2>();
 
 
             p.TimeSinceStart = 0.0f;
@@ -84,10 +84,10 @@ namespace BioShooter
             // move faster. An offset of (30, 0) gives (300, 0).
             Vector2 spawnDirection = (dest - where);
             spawnDirection *= 10.0f;
-            // statePositionInformation stays empty; only this velocity entry is passed on.
-            curvePositionInformation.Add(spawnDirection);
+            // velocityList stays empty; only this entry, in accelerationList, is passed on.
+            accelerationList.Add(spawnDirection);
             
-            p.Initialize(where, statePositionInformation, curvePositionInformation, lifetime, scale, rotationSpeed, type, curveDictionary, c, texture);
+            p.Initialize(where, velocityList, accelerationList, lifetime, scale, rotationSpeed, type, curveDictionary, c, texture);
         }
     }
 }

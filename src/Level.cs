@@ -652,23 +652,23 @@ namespace BioShooter
             //HUD - hp meter and lives and money
 
             Rectangle r = new Rectangle(0 + 64, 40, 280, 35);
-            Color i = new Color(255, 0, 0, 100);
-            Color j = new Color(0, 255, 0, 100);
-            Color o = new Color(255, 230, 0, 100);
-            Color se = new Color(200, 200, 0, 100);
-            Color f = new Color(0, 200, 0, 100);
-            Color ge = new Color(0, 255, 255, 100);
-            Color h = new Color(0, 0, 255, 100);
-            Color gr = new Color(140, 140, 140, 100);
-            Color w = new Color(255, 255, 255, 100);
+            Color red = new Color(255, 0, 0, 100);
+            Color green = new Color(0, 255, 0, 100);
+            Color yellow = new Color(255, 230, 0, 100);
+            Color darkYellow = new Color(200, 200, 0, 100);
+            Color darkGreen = new Color(0, 200, 0, 100);
+            Color cyan = new Color(0, 255, 255, 100);
+            Color blue = new Color(0, 0, 255, 100);
+            Color gray = new Color(140, 140, 140, 100);
+            Color white = new Color(255, 255, 255, 100);
 
 
             // The first colour appears twice, so the red part of the lerp covers more of the range
             // and the bar turns green only near full health.
             List<Color> hpList = new List<Color>();
-            hpList.Add(i);
-            hpList.Add(i);
-            hpList.Add(j);
+            hpList.Add(red);
+            hpList.Add(red);
+            hpList.Add(green);
             Color bar = ColorHelper.getColorLerp(hpList, (float)game.thisSaveGameData.stats.HP / (float)game.thisSaveGameData.stats.TotalHP);
             DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r, bar, true, false, game.thisSaveGameData.stats.HP, game.thisSaveGameData.stats.TotalHP);
             string strHP = "Hull: " + game.thisSaveGameData.stats.HP + " / " + game.thisSaveGameData.stats.TotalHP;
@@ -679,9 +679,9 @@ namespace BioShooter
             {
                 //shield bar
                 List<Color> hpShieldList = new List<Color>();
-                hpShieldList.Add(i);
-                hpShieldList.Add(i);
-                hpShieldList.Add(j);
+                hpShieldList.Add(red);
+                hpShieldList.Add(red);
+                hpShieldList.Add(green);
                 Color shieldbar = ColorHelper.getColorLerp(hpShieldList, (float)game.thisSaveGameData.stats.BuffHP / (float)game.thisSaveGameData.stats.BuffTotalHP);
                 Rectangle r2 = new Rectangle(0 + 365, 40, 250, 35);
                 DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r2, shieldbar, true, false, game.thisSaveGameData.stats.BuffHP, game.thisSaveGameData.stats.BuffTotalHP);
@@ -694,8 +694,8 @@ namespace BioShooter
                 //bomb time
                 Rectangle r3 = new Rectangle(0 + 660, 40, 250, 35);
                 List<Color> bomblist = new List<Color>();
-                bomblist.Add(ge);
-                bomblist.Add(h);
+                bomblist.Add(cyan);
+                bomblist.Add(blue);
                 Color bombbar = ColorHelper.getColorLerp(bomblist, (float)game.thisSaveGameData.stats.availBombDamage / (float)game.thisSaveGameData.stats.BombDmg);
                 DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r3, bombbar, true, false, game.thisSaveGameData.stats.availBombDamage, game.thisSaveGameData.stats.BombDmg);
                 // While the charge is below the available amount, the current charge is drawn over
@@ -704,8 +704,8 @@ namespace BioShooter
                 {
                     //use this display
                     List<Color> curbomblist = new List<Color>();
-                    curbomblist.Add(gr);
-                    curbomblist.Add(w);
+                    curbomblist.Add(gray);
+                    curbomblist.Add(white);
                     Color curbar = ColorHelper.getColorLerp(curbomblist, (float)game.thisSaveGameData.stats.curBombDamage / (float)game.thisSaveGameData.stats.BombDmg);
                     DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r3, curbar, true, false, game.thisSaveGameData.stats.curBombDamage, game.thisSaveGameData.stats.BombDmg);
                 }
@@ -713,8 +713,8 @@ namespace BioShooter
                 {
                     //flash!
                     List<Color> curbomblist = new List<Color>();
-                    curbomblist.Add(gr);
-                    curbomblist.Add(w);
+                    curbomblist.Add(gray);
+                    curbomblist.Add(white);
                     Color curbar = ColorHelper.getColorLerp(curbomblist, (float)FlashTimer.TotalSeconds / (float)FlashTime);
                     DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r3, curbar, true, false, 100, 100);
                 }
@@ -723,7 +723,7 @@ namespace BioShooter
             }
 
             Vector2 position = new Vector2(150, 90);
-            for (int j1 = 0; j1 < game.thisSaveGameData.stats.Lives; j1++)
+            for (int i = 0; i < game.thisSaveGameData.stats.Lives; i++)
             {
                 spriteBatch.Draw(player.botClawTexture, position, null, Color.White, 0, new Vector2(0, 0), .5f, SpriteEffects.None, 1);
                 position.X += 75;
@@ -743,15 +743,15 @@ namespace BioShooter
                 if (boss != null)
                 {
                     List<Color> killlist = new List<Color>();
-                    killlist.Add(i);
-                    killlist.Add(w);
+                    killlist.Add(red);
+                    killlist.Add(white);
                     Color killbar = ColorHelper.getColorLerp(killlist, (float)FlashTimer.TotalSeconds / (float)FlashTime);
                     DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r1, killbar, true, false, boss.HP, boss.TotalHP);
                 }
                 else
                 {
                     //provide a blank meter to show when boss isnt here
-                    DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r1, o, true, false, 100, 100);
+                    DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r1, yellow, true, false, 100, 100);
                 }
 
                 string strKillsLeft = "Endless Infection";
@@ -766,9 +766,9 @@ namespace BioShooter
                 {
                     //regular progress bar
                     List<Color> killlist = new List<Color>();
-                    killlist.Add(f);
-                    killlist.Add(se);
-                    killlist.Add(o);
+                    killlist.Add(darkGreen);
+                    killlist.Add(darkYellow);
+                    killlist.Add(yellow);
                     // Divides by killCountNeeded. This branch runs only when killCount is below
                     // it, so it cannot be zero here. Example: 10 needed and 4 killed gives 0.6.
                     Color killbar = ColorHelper.getColorLerp(killlist, (float)(killCountNeeded - killCount) / (float)killCountNeeded);
@@ -778,8 +778,8 @@ namespace BioShooter
                 {
                     //flashy
                     List<Color> killlist = new List<Color>();
-                    killlist.Add(i);
-                    killlist.Add(w);
+                    killlist.Add(red);
+                    killlist.Add(white);
                     Color killbar = ColorHelper.getColorLerp(killlist, (float)FlashTimer.TotalSeconds / (float)FlashTime);
                     if (isEndLevel)
                     {

@@ -31,7 +31,7 @@ namespace BioShooter
             MenuEntry introMenuEntry = new MenuEntry("View Intro");
             MenuEntry upgradeMenuEntry = new MenuEntry("Upgrade");
             MenuEntry optionsMenuEntry = new MenuEntry("Options");
-            MenuEntry GiveSu = new MenuEntry("Free Money!");
+            MenuEntry freeMoneyMenuEntry = new MenuEntry("Free Money!");
             MenuEntry controlsMenuEntry = new MenuEntry("Controls");
             MenuEntry resetMenuEntry = new MenuEntry("Reset Save Data");
             MenuEntry unlockAllEntry = new MenuEntry("Unlock All Levels");
@@ -45,7 +45,7 @@ namespace BioShooter
             introMenuEntry.Selected += IntroEntrySelected;
             optionsMenuEntry.Selected += OptionsMenuEntrySelected;
             upgradeMenuEntry.Selected += UpgradeMenuEntrySelected;
-            GiveSu.Selected += BuffMoneySelected;//Cheat _____________________________________________________
+            freeMoneyMenuEntry.Selected += BuffMoneySelected;//Cheat _____________________________________________________
             creditsMenuEntry.Selected += CreditsSelected;
             controlsMenuEntry.Selected += ControlsSelected;
             resetMenuEntry.Selected += ResetSelected;

@@ -62,26 +62,26 @@ namespace BioShooter
 
         private void SetValues()
         {
-            float time;
-            // time is the distance from x=640 as a fraction of 640: 0 at 640, 1 at 0 or 1280, and
-            // above 1 once past the edge.
+            float distanceFraction;
+            // distanceFraction is the distance from x=640 as a fraction of 640: 0 at 640, 1 at 0 or
+            // 1280, and above 1 once past the edge.
             if (Position.X < 640)
             {
-                time = ((640-Position.X))/640f;
+                distanceFraction = ((640-Position.X))/640f;
             }
             else
             {
-                time = ((Position.X - 640)) / 640f;
+                distanceFraction = ((Position.X - 640)) / 640f;
             }
             // Lerp does not clamp, so past the edge the speed exceeds 500 and keeps growing until
             // the text goes below -1000 and is removed.
-            Velocity.X = MathHelper.Lerp(-50f, -500f, time);
+            Velocity.X = MathHelper.Lerp(-50f, -500f, distanceFraction);
 
             // backColor is computed but Draw uses only frontColor with a black shadow.
-            frontColor = ColorHelper.getColorLerp(new List<Color> { c, Color.Transparent }, time);
-            backColor = ColorHelper.getColorLerp(new List<Color> { c, Color.Transparent }, time);
+            frontColor = ColorHelper.getColorLerp(new List<Color> { c, Color.Transparent }, distanceFraction);
+            backColor = ColorHelper.getColorLerp(new List<Color> { c, Color.Transparent }, distanceFraction);
 
-            scale = MathHelper.Lerp(2f, 1f, time);
+            scale = MathHelper.Lerp(2f, 1f, distanceFraction);
 
 
         }

@@ -41,8 +41,8 @@ namespace BioShooter
         }
         protected override void InitializeParticle(VectorParticle p, Vector2 where)
         {
-            List<Vector2> curvePoints = new List<Vector2>();
-            List<Vector2> ancillaryPoints = new List<Vector2>();
+            List<Vector2> velocityList = new List<Vector2>();
+            List<Vector2> accelerationList = new List<Vector2>();
             p.TimeSinceStart = 0.0f;
             float lifetime = RandomBetween(minLifetime, maxLifetime);
             float scale = RandomBetween(minScale, maxScale);
@@ -51,9 +51,9 @@ namespace BioShooter
             where = new Vector2(where.X + RandomBetween(-5, 5), where.Y + RandomBetween(-5, 5));
             VectorParticle.ParticleType type = VectorParticle.ParticleType.Normal;
 
-            // Empty curve lists and the Normal type are passed, and all particles share the color
-            // given to the constructor.
-            p.Initialize(where, curvePoints, ancillaryPoints,
+            // Empty velocity and acceleration lists and the Normal type are passed, and all
+            // particles share the color given to the constructor.
+            p.Initialize(where, velocityList, accelerationList,
                 lifetime, scale, rotationSpeed, type,
                 curveDictionary, c, texture);
         }

@@ -10,7 +10,7 @@ namespace BioShooter
     /// </summary>
     class ValroRaLogoScreen : MenuScreen
     {
-        Texture2D TitleScreen;
+        Texture2D logoTexture;
         TimeSpan ScreenTimer;
         float fadeInTime = 0f;
         /// <summary>
@@ -36,7 +36,7 @@ namespace BioShooter
         #region _____INITIALIZATION METHODS_____
         public override void LoadContent()
         {
-            TitleScreen = game.Content.Load<Texture2D>("Menu/ValroRaLogo");
+            logoTexture = game.Content.Load<Texture2D>("Menu/ValroRaLogo");
             // The overlay starts fully black (alpha 1) and fades in over FadeTime.
             SetFade(FadeMode.FadeIn);
         }
@@ -146,10 +146,10 @@ namespace BioShooter
 
             Vector2 position;
             // The texture is centred on the title-safe area.
-            Vector2 origin = new Vector2(TitleScreen.Width / 2, TitleScreen.Height / 2);
+            Vector2 origin = new Vector2(logoTexture.Width / 2, logoTexture.Height / 2);
             position = new Vector2(spriteBatch.GraphicsDevice.Viewport.TitleSafeArea.Center.X , spriteBatch.GraphicsDevice.Viewport.TitleSafeArea.Center.Y);
                
-            spriteBatch.Draw(TitleScreen, position, null, Color.White, 0f, origin, 1, SpriteEffects.None, 0f);
+            spriteBatch.Draw(logoTexture, position, null, Color.White, 0f, origin, 1, SpriteEffects.None, 0f);
 
             // The overlay is fixed to 1280x720 and drawn after the logo so it covers it.
             DrawPrimitives.DrawRectangle(new Rectangle(0, 0, 1280, 720), game.WhitePixel, FadeColor, spriteBatch, true, 1);
