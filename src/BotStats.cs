@@ -976,7 +976,7 @@ namespace BioShooter
         /// </summary>
         public void FillBombMeter(int amt)
         {
-            availBombDamage += (int)Math.Round(BombDmg * ((float)amt / 10.0f));
+            availBombDamage += (int)Math.Round(BombDmg * (amt / 10.0f));
             if (availBombDamage > BombDmg)
             {
                 availBombDamage = BombDmg;
@@ -991,7 +991,7 @@ namespace BioShooter
                 ChargeTimer = TimeSpan.FromSeconds(ChargeTime);
                 // Each step adds amt tenths of the banked damage, capped at availBombDamage. If
                 // the meter is empty, nothing is added.
-                curBombDamage += (int)Math.Round(availBombDamage * ((float)amt / 10.0f));
+                curBombDamage += (int)Math.Round(availBombDamage * (amt / 10.0f));
                 if (curBombDamage > availBombDamage)
                 {
                     curBombDamage = availBombDamage;

@@ -25,7 +25,7 @@ namespace BioShooter
         /// </summary>
         public Circle BoundingCircle
         {
-            get { return new Circle(Position, (int)(texture.Height / 4)); }
+            get { return new Circle(Position, texture.Height / 4); }
         }
         public bool isPlayers;
 

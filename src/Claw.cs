@@ -384,7 +384,7 @@ namespace BioShooter
         /// </summary>
         private float getRotation()
         {
-            return (float)Math.Atan2((double)Direction.Y, (double)Direction.X);
+            return (float)Math.Atan2(Direction.Y, Direction.X);
         }
         #endregion
 

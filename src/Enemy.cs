@@ -240,7 +240,7 @@ namespace BioShooter
             // flattened by the clamp.
             Velocity.X = MathHelper.Clamp(Velocity.X, -10f, 10);
             Velocity.Y = MathHelper.Clamp(Velocity.Y, -20f, 20);
-            Position += Velocity * (float)GameConstants.NormalEnemySpeed  * elapsed;
+            Position += Velocity * GameConstants.NormalEnemySpeed  * elapsed;
             
         }
 
@@ -274,7 +274,7 @@ namespace BioShooter
                 Velocity = CheckOthers(Position, Velocity);
                 Velocity.X = MathHelper.Clamp(Velocity.X, -10f, 10);
                 Velocity.Y = MathHelper.Clamp(Velocity.Y, -10f, 10);
-                Position += Velocity * (float)GameConstants.SeekerEnemySpeed * elapsed;
+                Position += Velocity * GameConstants.SeekerEnemySpeed * elapsed;
             
         
             }
@@ -287,7 +287,7 @@ namespace BioShooter
             {
                 // First frame only arms the fuse; the enemy drifts normally until KamakaziTime
                 // runs out.
-                Action1Timer = TimeSpan.FromSeconds((double)GameConstants.KamakaziTime);
+                Action1Timer = TimeSpan.FromSeconds(GameConstants.KamakaziTime);
                 isAction1 = true;
                 UpdateNormal(gameTime);
             }
@@ -312,7 +312,7 @@ namespace BioShooter
                 Velocity = CheckOthers(Position, Velocity);
                 Velocity.X = MathHelper.Clamp(Velocity.X, -10f, 10);
                 Velocity.Y = MathHelper.Clamp(Velocity.Y, -10f, 10);
-                Position += Velocity * (float)GameConstants.KamakaziEnemySpeed * elapsed;
+                Position += Velocity * GameConstants.KamakaziEnemySpeed * elapsed;
 
             }
 
@@ -327,7 +327,7 @@ namespace BioShooter
             {
                 // Next shot comes after a random whole number of seconds in [ShooterTime,
                 // 2*ShooterTime); for ShooterTime 3 that is 3, 4 or 5 s.
-                Action1Timer = TimeSpan.FromSeconds((double)(level.game.r.Next((int)GameConstants.ShooterTime) + GameConstants.ShooterTime));
+                Action1Timer = TimeSpan.FromSeconds(level.game.r.Next((int)GameConstants.ShooterTime) + GameConstants.ShooterTime);
                 Vector2 v = level.player.Position - Position;
                 v.Normalize();
                 level.SpawnBullet(BulletType.EnemyNormal, Stage.getEnemyBulletDmg(level.levelIndex), Position, v, false);
@@ -343,7 +343,7 @@ namespace BioShooter
             if (Action1Timer < TimeSpan.Zero)
             {
                 // Cycle of 2*ShooterTime: the first half drifts, the second half spins and fires.
-                Action1Timer = TimeSpan.FromSeconds((double)(GameConstants.ShooterTime * 2));
+                Action1Timer = TimeSpan.FromSeconds(GameConstants.ShooterTime * 2);
             }
             if (Action1Timer < TimeSpan.FromSeconds(GameConstants.ShooterTime))
             {
@@ -372,7 +372,7 @@ namespace BioShooter
             {
                 // Period of 2*SinTime; half the cycle eases Y toward +SinVelocityY, the other half
                 // toward -SinVelocityY, giving a wave.
-                Action1Timer = TimeSpan.FromSeconds((double)(GameConstants.SinTime*2));
+                Action1Timer = TimeSpan.FromSeconds(GameConstants.SinTime*2);
             }
             if (Action1Timer < TimeSpan.FromSeconds(GameConstants.SinTime))
             {
@@ -392,7 +392,7 @@ namespace BioShooter
             Action1Timer -= gameTime.ElapsedGameTime;
             if (Action1Timer < TimeSpan.Zero)
             {
-                Action1Timer = TimeSpan.FromSeconds((double)GameConstants.ColorSwitchTime);
+                Action1Timer = TimeSpan.FromSeconds(GameConstants.ColorSwitchTime);
                 // Weakness is re-rolled among the four colours; it can land on the same colour
                 // again.
                 weaknessType = (EnemyWeaknessType)level.game.r.Next(4);
@@ -408,7 +408,7 @@ namespace BioShooter
             {
                 // First split comes at a random moment within DivideTime so a group of dividers
                 // does not split together.
-                Action1Timer = TimeSpan.FromSeconds((double)(level.game.r.NextDouble() * GameConstants.DivideTime));
+                Action1Timer = TimeSpan.FromSeconds(level.game.r.NextDouble() * GameConstants.DivideTime);
                 isAction1 = true;
                 UpdateNormal(gameTime);
             }
@@ -436,12 +436,12 @@ namespace BioShooter
                 p.Velocity = new Vector2(Velocity.X, -GameConstants.NormalEnemySpeed);
                 // Children skip the random first delay and split again after a full DivideTime.
                 p.isAction1 = true;
-                p.Action1Timer = TimeSpan.FromSeconds((double)GameConstants.DivideTime);
+                p.Action1Timer = TimeSpan.FromSeconds(GameConstants.DivideTime);
 
                 Enemy q = new Enemy(level, new Vector2(Position.X, Position.Y+10), enemyType, weaknessType, hp, dmg);
                 q.Velocity = new Vector2(Velocity.X, GameConstants.NormalEnemySpeed);
                 q.isAction1 = true;
-                q.Action1Timer = TimeSpan.FromSeconds((double)GameConstants.DivideTime);
+                q.Action1Timer = TimeSpan.FromSeconds(GameConstants.DivideTime);
                 level.SpawnEnemy(p);
                 level.SpawnEnemy(q);
 
@@ -575,7 +575,7 @@ namespace BioShooter
                 {
                     
 
-                    HitTimer = TimeSpan.FromSeconds((double)HitTime);
+                    HitTimer = TimeSpan.FromSeconds(HitTime);
                     hp -= dmg;
                     level.particles.spawnSplatter(Position, 10, bulletType);
                     level.game.gameAudio.playSound("Splat");

@@ -11,7 +11,7 @@ namespace BioShooter
         public static Enemy GetRandomEnemy(Level level)
         {
             Vector2 PositionToUse = new Vector2(
-                (float)level.game.r.Next(800, 1200), (float)level.game.r.Next(100, 500));
+                level.game.r.Next(800, 1200), level.game.r.Next(100, 500));
 
             return new Enemy(level, PositionToUse, EnemyType.Seeker, EnemyWeaknessType.Red, 10, 10);
         }

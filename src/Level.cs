@@ -447,7 +447,7 @@ namespace BioShooter
                     isEndLevel = true;
                     // The boss type comes from the level number, so level 1 uses the first
                     // BossType value. The final flag is false here, while mini-bosses pass true.
-                    boss = new Boss(this, new Vector2(1300, 300), (BossType)((int)(this.levelIndex - 1)), EnemyWave.getWeaknessType(wave.waveWeaknessType, game.r), false);
+                    boss = new Boss(this, new Vector2(1300, 300), (BossType)(this.levelIndex - 1), EnemyWave.getWeaknessType(wave.waveWeaknessType, game.r), false);
                 }
                 else
                 {
@@ -715,7 +715,7 @@ namespace BioShooter
                     List<Color> curbomblist = new List<Color>();
                     curbomblist.Add(gray);
                     curbomblist.Add(white);
-                    Color curbar = ColorHelper.getColorLerp(curbomblist, (float)FlashTimer.TotalSeconds / (float)FlashTime);
+                    Color curbar = ColorHelper.getColorLerp(curbomblist, (float)FlashTimer.TotalSeconds / FlashTime);
                     DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r3, curbar, true, false, 100, 100);
                 }
                 string strBombHP = "Charge: " + game.thisSaveGameData.stats.curBombDamage + " / " + game.thisSaveGameData.stats.availBombDamage;
@@ -745,7 +745,7 @@ namespace BioShooter
                     List<Color> killlist = new List<Color>();
                     killlist.Add(red);
                     killlist.Add(white);
-                    Color killbar = ColorHelper.getColorLerp(killlist, (float)FlashTimer.TotalSeconds / (float)FlashTime);
+                    Color killbar = ColorHelper.getColorLerp(killlist, (float)FlashTimer.TotalSeconds / FlashTime);
                     DrawPrimitives.DrawHealthBar(spriteBatch, game.WhitePixel, r1, killbar, true, false, boss.HP, boss.TotalHP);
                 }
                 else
@@ -780,7 +780,7 @@ namespace BioShooter
                     List<Color> killlist = new List<Color>();
                     killlist.Add(red);
                     killlist.Add(white);
-                    Color killbar = ColorHelper.getColorLerp(killlist, (float)FlashTimer.TotalSeconds / (float)FlashTime);
+                    Color killbar = ColorHelper.getColorLerp(killlist, (float)FlashTimer.TotalSeconds / FlashTime);
                     if (isEndLevel)
                     {
                         if (boss != null)

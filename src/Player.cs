@@ -583,7 +583,7 @@ namespace BioShooter {
     /// </summary>
     private Vector2 GetPosition() {
       if (HitTimer > TimeSpan.Zero) {
-        return new Vector2(Position.X + (Single)level.game.r.Next(10), Position.Y + (Single)level.game.r.Next(10));
+        return new Vector2(Position.X + level.game.r.Next(10), Position.Y + level.game.r.Next(10));
       } else {
         return Position;
       }

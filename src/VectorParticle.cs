@@ -215,7 +215,7 @@ namespace BioShooter
 
             // Gives 0 to 4 over the lifetime. With lifetime 2 and t 0.6: 0.6/2·4 = 1.2, which
             // rounds to 1, so Y is -50. Math.Round rounds halves to even, so 0.5 gives 0.
-            double x = Math.Round(System.Convert.ToDouble(timeSinceStart / lifetime) * 4);
+            double x = Math.Round(timeSinceStart / lifetime * 4);
 
             if (x == 0)
             {
