@@ -243,7 +243,7 @@ namespace BioShooter
             HP = TotalHP;
 
             Speed = 2000;
-            Manueverability = .95f;
+            Manueverability = GameConstants.PlayerMovementDecay;
 
             Damage = 10;
             ROF = .3f;

@@ -411,7 +411,7 @@ namespace BioShooter
                 this.diff++;
                 // Once past the last step, diff is clamped to Insane and no popup is shown, so the
                 // difficulty popup appears only while it is still climbing.
-                if ((int)diff > 6)
+                if (diff > EndlessWaveDifficulty.Insane)
                     diff = EndlessWaveDifficulty.Insane;
                 else
                     DisplayPopup("Wave Difficulty: " + diff.ToString());
