@@ -79,7 +79,6 @@ namespace BioShooter
             float angle = RandomBetween(0.0f, MathHelper.TwoPi);
             where = new Vector2((float)(dest.X + Math.Cos(angle) * RandomBetween(0, 50)), (float)(dest.Y + Math.Sin(angle) * RandomBetween(0, 50)));
             
-            VectorParticle.ParticleType type = VectorParticle.ParticleType.Normal;
             // Launch velocity is ten times the offset to the destination, so farther particles
             // move faster. An offset of (30, 0) gives (300, 0).
             Vector2 spawnDirection = (dest - where);
@@ -87,7 +86,7 @@ namespace BioShooter
             // velocityList stays empty; only this entry, in accelerationList, is passed on.
             accelerationList.Add(spawnDirection);
             
-            p.Initialize(where, velocityList, accelerationList, lifetime, scale, rotationSpeed, type, curveDictionary, c, texture);
+            p.Initialize(where, velocityList, accelerationList, lifetime, scale, rotationSpeed, VectorParticle.ParticleType.Normal, curveDictionary, c, texture);
         }
     }
 }

@@ -647,8 +647,7 @@ namespace BioShooter
             {
                 // Spawned enemies appear at the boss's X position with a random Y in the
                 // configured spawn band, and share the boss's current weakness colour.
-                Vector2 temp2 = new Vector2((Position.X), level.game.r.Next(GameConstants.EnemySpawnMinY, GameConstants.EnemySpawnMaxY));
-                level.SpawnEnemy(new Enemy(level, temp2, EnemyType.Normal,
+                level.SpawnEnemy(new Enemy(level, new Vector2(Position.X, level.game.r.Next(GameConstants.EnemySpawnMinY, GameConstants.EnemySpawnMaxY)), EnemyType.Normal,
                     weaknessType, Stage.getEnemyHP((int)type), Stage.getEnemyDmg((int)type)));
             }
         }
@@ -849,9 +848,8 @@ namespace BioShooter
 
             // The health bar sits 50 px above the texture bounds, is 10 px high, and uses the
             // unscaled texture size.
-            Rectangle temp = new Rectangle(this.BoundingRectangle.X, this.BoundingRectangle.Y - 50, this.BoundingRectangle.Width, 10);
             DrawPrimitives.DrawHealthBar(spriteBatch, level.game.WhitePixel,
-            temp, Color.Red, false, true, HP, TotalHP);
+            new Rectangle(this.BoundingRectangle.X, this.BoundingRectangle.Y - 50, this.BoundingRectangle.Width, 10), Color.Red, false, true, HP, TotalHP);
         }
     }
 }

@@ -338,7 +338,7 @@ namespace BioShooter
         /// </summary>
         public BotStats GetCopy()
         {
-            BotStats stats = new BotStats()
+            return new BotStats()
             {
                 Money = this.Money,
 
@@ -381,7 +381,6 @@ namespace BioShooter
                 UpgradeBombRadius = this.UpgradeBombRadius,
                 UpgradeBombDmg = this.UpgradeBombDmg,
             };
-            return stats;
         }
 
         /// <summary>

@@ -526,8 +526,7 @@ namespace BioShooter
             
             // Knockback scales with damage relative to full health: 10 damage on 50 TotalHP gives
             // a push of 1.
-            float push = (float)dmg / (float)this.TotalHP * 5f;
-            return push;
+            return (float)dmg / (float)this.TotalHP * 5f;
         }
 
         private void Kill(BulletType bulletType, bool isExplosion)

@@ -396,8 +396,7 @@ namespace BioShooter
 
         private void SpawnWord(string word)
         {
-            List<Enemy> e = EnemyWave.SpawnWordWave(this, word);
-            enemies.AddRange(e);
+            enemies.AddRange(EnemyWave.SpawnWordWave(this, word));
         }
 
         private void SpawnEndlessWave()
@@ -425,8 +424,7 @@ namespace BioShooter
             }
             else
             {
-                List<Enemy> e = EnemyWave.SpawnEnemyWave(this, wave);
-                enemies.AddRange(e);
+                enemies.AddRange(EnemyWave.SpawnEnemyWave(this, wave));
 
             }
         }
@@ -474,8 +472,7 @@ namespace BioShooter
             }
             else
             {
-                List<Enemy> e = EnemyWave.SpawnEnemyWave(this, wave);
-                enemies.AddRange(e);
+                enemies.AddRange(EnemyWave.SpawnEnemyWave(this, wave));
                 waveCounter++;
                 // The level ends only at the end of the list, and only if the kill target is met;
                 // otherwise the waves start over from 0. A level whose list has a Boss entry ends
@@ -756,8 +753,7 @@ namespace BioShooter
 
                 string strKillsLeft = "Endless Infection";
                 DrawPrimitives.DrawShadowedString(spriteBatch, game.medFont, strKillsLeft, new Vector2(950, 40), Color.White, Color.Black, new Vector2(0, 0), 1);
-                Vector2 positions = new Vector2(550, 90);
-                spriteBatch.DrawString(game.bigFont, "Score: " + Score.ToString(), positions, Color.White);
+                spriteBatch.DrawString(game.bigFont, "Score: " + Score.ToString(), new Vector2(550, 90), Color.White);
             }
             else
             {
@@ -802,8 +798,7 @@ namespace BioShooter
                 string strPatient = "Patient " + levelIndex;
 
                 DrawPrimitives.DrawShadowedString(spriteBatch, game.bigFont, strPatient, new Vector2(400, 90), Color.White, Color.Black, new Vector2(0, 0), 1);
-                Vector2 position1 = new Vector2(700, 90);
-                spriteBatch.DrawString(game.bigFont, "$" + money.ToString(), position1, Color.White);
+                spriteBatch.DrawString(game.bigFont, "$" + money.ToString(), new Vector2(700, 90), Color.White);
 
             }
 

@@ -483,8 +483,7 @@ namespace BioShooter {
 
 
     private void ShootClaw() {
-      Vector2 ClawVelocity = new Vector2(1, 0);
-      claw.UseClaw(ClawVelocity);
+      claw.UseClaw(new Vector2(1, 0));
     }
 
     public void Draw(GameTime gameTime, SpriteBatch spriteBatch) {
@@ -557,9 +556,8 @@ namespace BioShooter {
         if (HitTimer > TimeSpan.Zero) {
           // With HitTime 1 the lerp parameter stays within 0 to 1. For example, 0.25 seconds left
           // gives 191.
-          float temp = MathHelper.Lerp(255, 0, (float)HitTimer.TotalSeconds);
-          int temp2 = (int)Math.Round(temp);
-          c = new Color(255, temp2, temp2);
+          int channel = (int)Math.Round(MathHelper.Lerp(255, 0, (float)HitTimer.TotalSeconds));
+          c = new Color(255, channel, channel);
         }
         return c;
       }

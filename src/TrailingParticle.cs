@@ -49,12 +49,11 @@ namespace BioShooter
             float rotationSpeed = RandomBetween(minRotationSpeed, maxRotationSpeed);
             Vector2 originalPosition = where;
             where = new Vector2(where.X + RandomBetween(-5, 5), where.Y + RandomBetween(-5, 5));
-            VectorParticle.ParticleType type = VectorParticle.ParticleType.Normal;
 
             // Empty velocity and acceleration lists and the Normal type are passed, and all
             // particles share the color given to the constructor.
             p.Initialize(where, velocityList, accelerationList,
-                lifetime, scale, rotationSpeed, type,
+                lifetime, scale, rotationSpeed, VectorParticle.ParticleType.Normal,
                 curveDictionary, c, texture);
         }
     }

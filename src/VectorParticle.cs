@@ -65,9 +65,7 @@ namespace BioShooter
 
         private Vector2 GetCurvedVector(float dt)
         {
-            double xCos = Math.Cos(dt * 60.0f) * 10.0f;
-            
-            return new Vector2(0f, (float)xCos);
+            return new Vector2(0f, (float)(Math.Cos(dt * 60.0f) * 10.0f));
             
         }
 
