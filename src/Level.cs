@@ -389,8 +389,7 @@ namespace BioShooter
         {
             for (int i = cells.Count - 1; i >= 0; i--)
             {
-                Cell ce = cells[i];
-                ce.Update(gameTime);
+                cells[i].Update(gameTime);
             }
         }
 
